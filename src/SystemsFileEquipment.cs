@@ -1,0 +1,8 @@
+namespace RoomTool
+{
+	public class SystemsFileEquipment
+	{
+		public string Hostname { get; set; }
+		public string UnitNumber { get; set; }
+	}
+}
