@@ -74,8 +74,8 @@ namespace RoomTool
 		{
 			Application.Idle -= OnIdle;
 			Settings.Load();
-			// ShowEula runs only if the EULA was not accepted before. Only Cancel returns false;
-			// acceptance is saved.
+			// ShowEula runs only if the EULA was not accepted before. Cancel or a missing EULA
+			// returns false; acceptance is saved.
 			if (!Settings.SeenEula && !ShowEula())
 			{
 				Close();
@@ -101,7 +101,7 @@ namespace RoomTool
 				if (!File.Exists(eulaLocation))
 				{
 					XtraMessageBox.Show(this, "EULA was not found! Please reacquire package and try again.");
-					Close();
+					recallResult = false;
 				}
 				else
 				{
