@@ -32,7 +32,7 @@ namespace DevExpress.XtraEditors
 				{
 					form.Controls.Add(new PictureBox { Image = image.ToBitmap(), Bounds = new Rectangle(12, 12, 32, 32) });
 				}
-				var label = new Label { Text = text, Location = new Point(56, 12), MaximumSize = new Size(400, 0), AutoSize = true };
+				var label = new Label { Text = text, Location = new Point(form.Controls.Count > 0 ? 56 : 12, 12), MaximumSize = new Size(400, 0), AutoSize = true };
 				form.Controls.Add(label);
 				var buttonsTop = Math.Max(label.Bottom, 44) + 12;
 				// Each word of the MessageBoxButtons name is a DialogResult: OKCancel gives OK and Cancel.

@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RoomTool.Tests
+{
+	/// <summary>
+	/// The program in a fresh run folder, started as Program starts it, on one UI thread that all
+	/// tests share; with the stand-in Tesira device when a test asks for it.
+	/// </summary>
+	public sealed class Run : IDisposable
+	{
+		private static readonly BlockingCollection<Action> UiThreadWork = new BlockingCollection<Action>();
+		private readonly ManualResetEventSlim closed = new ManualResetEventSlim(true);
+		private Process device;
+
+		static Run()
+		{
+			var uiThread = new Thread(() =>
+			{
+				foreach (var work in UiThreadWork.GetConsumingEnumerable())
+				{
+					work();
+				}
+			}) { IsBackground = true };
+			uiThread.SetApartmentState(ApartmentState.STA);
+			uiThread.Start();
+		}
+
+		public Run()
+		{
+			Folder = Path.Combine(Path.GetTempPath(), "roomtool-" + Guid.NewGuid());
+			Directory.CreateDirectory(Assemblies);
+			foreach (var file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assemblies")))
+			{
+				File.Copy(file, Path.Combine(Assemblies, Path.GetFileName(file)));
+			}
+			Environment.CurrentDirectory = Folder;
+		}
+
+		public string Folder { get; }
+		public string Assemblies => Path.Combine(Folder, "Assemblies");
+		public ApplicationForm Form { get; private set; }
+		public GridView GridView => Find<GridControl>("equipmentGridControl").MainView as GridView;
+		public List<GridData> Rows => (List<GridData>)Find<GridControl>("equipmentGridControl").DataSource;
+
+		/// <summary>
+		/// The stand-in's devices, after an optional change that is saved.
+		/// </summary>
+		public JToken Server(Action<JToken> change = null)
+		{
+			var path = Path.Combine(Assemblies, "devices.json");
+			var devices = JArray.Parse(File.ReadAllText(path));
+			if (change != null)
+			{
+				change(devices[0]);
+				File.WriteAllText(path, devices.ToString());
+			}
+			return devices[0];
+		}
+
+		public void StartDevice()
+		{
+			device = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(Assemblies, "TesiraCli.exe")}\" device") { UseShellExecute = false });
+			Until(() =>
+			{
+				try
+				{
+					new TcpClient("localhost", 23).Close();
+					return true;
+				}
+				catch (SocketException)
+				{
+					return false;
+				}
+			});
+		}
+
+		public void Start()
+		{
+			closed.Reset();
+			UiThreadWork.Add(() =>
+			{
+				Form = new ApplicationForm();
+				Application.Run(Form);
+				closed.Set();
+			});
+			Until(() => Form != null && Form.IsHandleCreated);
+		}
+
+		/// <summary>
+		/// Starts the program, accepts the EULA and waits until the window has loaded.
+		/// </summary>
+		public void StartAccepted()
+		{
+			Start();
+			Assert.Contains("end-user licence agreement", Answer());
+			Ui(() => Form.Text);
+		}
+
+		public T Ui<T>(Func<T> work)
+		{
+			return (T)Form.Invoke(work);
+		}
+
+		public T Find<T>(string name) where T : Control
+		{
+			return Ui(() => (T)Form.Controls.Find(name, true)[0]);
+		}
+
+		/// <summary>
+		/// Runs the work on the UI thread without waiting, for work that shows a modal dialog.
+		/// </summary>
+		public void Post(Action work)
+		{
+			Form.BeginInvoke(work);
+		}
+
+		/// <summary>
+		/// Waits for the program's modal dialog, presses its button and returns its text.
+		/// </summary>
+		public string Answer(string button = "OK")
+		{
+			string text = null;
+			Until(() => (text = Ui(() =>
+			{
+				var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal && form.Visible);
+				dialog?.Controls.OfType<Button>().First(each => each.Text == button).PerformClick();
+				return dialog == null ? null : string.Join("\n", dialog.Controls.Cast<Control>().Where(control => control is Label || control is TextBox).Select(control => control.Text));
+			})) != null);
+			return text;
+		}
+
+		public bool Closed => closed.Wait(30000);
+
+		public void Close()
+		{
+			Post(Form.Close);
+			Assert.True(Closed);
+		}
+
+		public static void Until(Func<bool> condition)
+		{
+			var clock = Stopwatch.StartNew();
+			while (!condition())
+			{
+				Assert.True(clock.Elapsed.TotalSeconds < 30, "Timed out");
+				Thread.Sleep(50);
+			}
+		}
+
+		public void Dispose()
+		{
+			if (!closed.IsSet && Form.IsHandleCreated)
+			{
+				Form.BeginInvoke((Action)Form.Close);
+				closed.Wait(30000);
+			}
+			if (device != null)
+			{
+				device.Kill();
+				device.WaitForExit();
+			}
+			Environment.CurrentDirectory = Path.GetTempPath();
+			Directory.Delete(Folder, true);
+		}
+	}
+}
