@@ -7,6 +7,7 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Newtonsoft.Json.Linq;
@@ -110,6 +111,31 @@ namespace RoomTool.Tests
 			Ui(() => Form.Text);
 		}
 
+		/// <summary>
+		/// Puts a serial into a row as the grid's editor posts it.
+		/// </summary>
+		public void Pick(int row, string serial)
+		{
+			Ui(() =>
+			{
+				GridView.FocusedRowHandle = row;
+				GridView.SetRowCellValue(row, GridView.Columns["SerialNumber"], serial);
+				return 0;
+			});
+		}
+
+		/// <summary>
+		/// Names the room, fills the rows that discovery left empty and deploys.
+		/// </summary>
+		public string Deploy()
+		{
+			Pick(1, "04220011");
+			Pick(2, "04220012");
+			Ui(() => Find<TextEdit>("roomNameTextEdit").Text = "Board Room");
+			Post(Find<SimpleButton>("deployButton").PerformClick);
+			return Answer();
+		}
+
 		public T Ui<T>(Func<T> work)
 		{
 			return (T)Form.Invoke(work);
@@ -136,11 +162,17 @@ namespace RoomTool.Tests
 			string text = null;
 			Until(() => (text = Ui(() =>
 			{
-				var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal && form.Visible);
+				var dialog = Dialog();
 				dialog?.Controls.OfType<Button>().First(each => each.Text == button).PerformClick();
 				return dialog == null ? null : string.Join("\n", dialog.Controls.Cast<Control>().Where(control => control is Label || control is TextBox).Select(control => control.Text));
 			})) != null);
+			Until(() => Ui(Dialog) == null);
 			return text;
+		}
+
+		public Form Dialog()
+		{
+			return Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal && form.Visible);
 		}
 
 		public bool Closed => closed.Wait(30000);

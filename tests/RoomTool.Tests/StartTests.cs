@@ -32,7 +32,7 @@ namespace RoomTool.Tests
 				run.Close();
 				run.Start();
 				Assert.Equal(4, run.Ui(() => run.Rows.Count));
-				Assert.DoesNotContain(run.Ui(() => Application.OpenForms.Cast<Form>().ToList()), form => form.Modal);
+				Assert.Null(run.Ui(run.Dialog));
 			}
 		}
 
