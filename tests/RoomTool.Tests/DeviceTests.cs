@@ -29,14 +29,12 @@ namespace RoomTool.Tests
 			{
 				run.StartAccepted();
 				Assert.Equal(new object[] { "", "04220011", "04220012" }, OpenSerialDropDown(run, 1));
-				Click(run.Ui(() =>
-				{
-					var editor = (ComboBoxEdit)run.GridView.ActiveEditor;
-					return editor.PointToScreen(new Point(editor.Width / 2, editor.Height + editor.ItemHeight * 3 / 2 + 2));
-				}));
+				PickSecondEntry(run);
 				Run.Until(() => run.Ui(() => run.Rows[1].HostName) == "TesiraEX04220011");
 				Assert.Equal("04220011 3.10.1.2", run.Ui(() => $"{run.Rows[1].SerialNumber} {run.Rows[1].FirmwareVersion}"));
 				Assert.Equal(new object[] { "", "04220012" }, OpenSerialDropDown(run, 2));
+				PickSecondEntry(run);
+				Run.Until(() => run.Ui(() => run.Rows[2].HostName) == "TesiraEX04220012");
 			}
 		}
 
@@ -55,6 +53,15 @@ namespace RoomTool.Tests
 			Click(point);
 			Run.Until(() => run.Ui(() => run.GridView.ActiveEditor is ComboBoxEdit editor && editor.DroppedDown));
 			return run.Ui(() => ((ComboBoxEdit)run.GridView.ActiveEditor).Items.Cast<object>().ToArray());
+		}
+
+		private static void PickSecondEntry(Run run)
+		{
+			Click(run.Ui(() =>
+			{
+				var editor = (ComboBoxEdit)run.GridView.ActiveEditor;
+				return editor.PointToScreen(new Point(editor.Width / 2, editor.Height + editor.ItemHeight * 3 / 2 + 2));
+			}));
 		}
 
 		private static void Click(Point point)

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -23,21 +22,28 @@ namespace RoomTool.Tests
 	/// </summary>
 	public sealed class Run : IDisposable
 	{
-		private static readonly BlockingCollection<Action> UiThreadWork = new BlockingCollection<Action>();
+		private static readonly Control UiThread = StartUiThread();
 		private readonly ManualResetEventSlim closed = new ManualResetEventSlim(true);
 		private Process device;
 
-		static Run()
+		/// <summary>
+		/// One message loop for all the tests, which each show their window in it.
+		/// </summary>
+		private static Control StartUiThread()
 		{
-			var uiThread = new Thread(() =>
+			var ready = new ManualResetEventSlim();
+			Control control = null;
+			var thread = new Thread(() =>
 			{
-				foreach (var work in UiThreadWork.GetConsumingEnumerable())
-				{
-					work();
-				}
+				control = new Control();
+				control.CreateControl();
+				ready.Set();
+				Application.Run();
 			}) { IsBackground = true };
-			uiThread.SetApartmentState(ApartmentState.STA);
-			uiThread.Start();
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+			ready.Wait();
+			return control;
 		}
 
 		public Run()
@@ -74,7 +80,7 @@ namespace RoomTool.Tests
 
 		public void StartDevice()
 		{
-			device = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(Assemblies, "TesiraCli.exe")}\" device") { UseShellExecute = false });
+			device = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(Assemblies, "TesiraCli.exe")}\" device") { UseShellExecute = false, RedirectStandardOutput = true });
 			Until(() =>
 			{
 				try
@@ -92,13 +98,13 @@ namespace RoomTool.Tests
 		public void Start()
 		{
 			closed.Reset();
-			UiThreadWork.Add(() =>
+			Form = (ApplicationForm)UiThread.Invoke((Func<ApplicationForm>)(() =>
 			{
-				Form = new ApplicationForm();
-				Application.Run(Form);
-				closed.Set();
-			});
-			Until(() => Form != null && Form.IsHandleCreated);
+				var form = new ApplicationForm();
+				form.FormClosed += (sender, args) => closed.Set();
+				form.Show();
+				return form;
+			}));
 		}
 
 		/// <summary>
@@ -108,7 +114,9 @@ namespace RoomTool.Tests
 		{
 			Start();
 			Assert.Contains("end-user licence agreement", Answer());
-			Ui(() => Form.Text);
+			// Nothing pumps the UI thread's messages after the rows are listed until the window has
+			// loaded, so they are seen only once it has.
+			Until(() => Ui(() => Rows.Count) > 0);
 		}
 
 		/// <summary>
@@ -155,9 +163,21 @@ namespace RoomTool.Tests
 		}
 
 		/// <summary>
-		/// Waits for the program's modal dialog, presses its button and returns its text.
+		/// Waits for the program's modal dialog, presses its button and returns its text once the
+		/// dialog has gone.
 		/// </summary>
 		public string Answer(string button = "OK")
+		{
+			var text = Press(button);
+			Until(() => Ui(Dialog) == null);
+			return text;
+		}
+
+		/// <summary>
+		/// Presses the button of the program's modal dialog and returns its text, without waiting for
+		/// what the program does next.
+		/// </summary>
+		public string Press(string button = "OK")
 		{
 			string text = null;
 			Until(() => (text = Ui(() =>
@@ -166,7 +186,6 @@ namespace RoomTool.Tests
 				dialog?.Controls.OfType<Button>().First(each => each.Text == button).PerformClick();
 				return dialog == null ? null : string.Join("\n", dialog.Controls.Cast<Control>().Where(control => control is Label || control is TextBox).Select(control => control.Text));
 			})) != null);
-			Until(() => Ui(Dialog) == null);
 			return text;
 		}
 
@@ -195,7 +214,7 @@ namespace RoomTool.Tests
 
 		public void Dispose()
 		{
-			if (!closed.IsSet && Form.IsHandleCreated)
+			if (!closed.IsSet)
 			{
 				Form.BeginInvoke((Action)Form.Close);
 				closed.Wait(30000);

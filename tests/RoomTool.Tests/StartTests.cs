@@ -31,7 +31,7 @@ namespace RoomTool.Tests
 				run.StartAccepted();
 				run.Close();
 				run.Start();
-				Assert.Equal(4, run.Ui(() => run.Rows.Count));
+				Run.Until(() => run.Ui(() => run.Rows.Count) == 4);
 				Assert.Null(run.Ui(run.Dialog));
 			}
 		}
@@ -62,9 +62,10 @@ namespace RoomTool.Tests
 			using (var run = new Run())
 			{
 				run.Start();
-				run.Answer();
+				run.Press();
 				// The box shows while discovery keeps the UI thread busy, so it is looked for from here.
 				Run.Until(() => Application.OpenForms.OfType<OneMomentPleaseForm>().Any(form => form.UserMessage == "Scanning for devices"));
+				Run.Until(() => run.Ui(() => run.Rows.Count) == 4);
 				Assert.Equal("Welvitec Room Deployment Tool for Huddle Room", run.Ui(() => run.Form.Text));
 				Assert.Empty(run.Ui(() => Application.OpenForms.OfType<OneMomentPleaseForm>().ToList()));
 				Assert.Equal(new[] { "Deploy", "Setup", "About" }, run.Find<XtraTabControl>("tabControl").TabPages.Cast<TabPage>().Select(page => page.Text));
