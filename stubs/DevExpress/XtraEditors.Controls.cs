@@ -32,13 +32,11 @@ namespace DevExpress.XtraEditors.Controls
 	/// </summary>
 	public class ChangingEventArgs : CancelEventArgs
 	{
-		public ChangingEventArgs(object oldValue, object newValue)
+		public ChangingEventArgs(object newValue)
 		{
-			OldValue = oldValue;
 			NewValue = newValue;
 		}
 
-		public object OldValue { get; }
 		public object NewValue { get; }
 	}
 }

@@ -129,7 +129,7 @@ namespace DevExpress.XtraEditors
 				{
 					return;
 				}
-				var args = new ChangingEventArgs(EditValue, Properties.Items[value].Value);
+				var args = new ChangingEventArgs(Properties.Items[value].Value);
 				EditValueChanging?.Invoke(this, args);
 				if (args.Cancel)
 				{

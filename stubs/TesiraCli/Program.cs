@@ -180,15 +180,15 @@ namespace TesiraCli
 			// A server with no system deployed has no presets, nor the system's logic meter.
 			var deployed = !string.IsNullOrEmpty((string)Server()["System"]);
 			var preset = Regex.Match(command, "^DEVICE recallPresetByName \"(.*)\"$");
-			if (preset.Success)
-			{
-				return deployed && Recall(preset.Groups[1].Value) ? "+OK" : "-ERR invalid preset";
-			}
 			var tag = Regex.Match(command, "^\"(.*)\" get states$").Groups[1].Value;
 			var meter = Array.IndexOf(Meters, tag);
-			if (meter >= 0)
+			lock (Levels)
 			{
-				lock (Levels)
+				if (preset.Success)
+				{
+					return deployed && Recall(preset.Groups[1].Value) ? "+OK" : "-ERR invalid preset";
+				}
+				if (meter >= 0)
 				{
 					return "+OK \"value\":[" + string.Join(" ", Presets[meter].Select((name, level) => level == Levels[meter] ? "true" : "false")) + "]";
 				}
@@ -200,14 +200,6 @@ namespace TesiraCli
 		}
 
 		private static bool Recall(string name)
-		{
-			lock (Levels)
-			{
-				return RecallLevels(name);
-			}
-		}
-
-		private static bool RecallLevels(string name)
 		{
 			if (name == "Reset All")
 			{
