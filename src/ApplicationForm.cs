@@ -362,6 +362,9 @@ namespace RoomTool
 					}
 				}
 			}
+			// No unit has this serial, as when the leading empty entry clears the row.
+			equipmentGridView.SetRowCellValue(equipmentGridView.FocusedRowHandle, equipmentGridView.Columns["HostName"], "");
+			equipmentGridView.SetRowCellValue(equipmentGridView.FocusedRowHandle, equipmentGridView.Columns["FirmwareVersion"], "");
 		}
 
 		private void OnRescanForDevices(object sender, EventArgs e)

@@ -92,6 +92,13 @@ namespace RoomTool.Tests
 				run.Ui(() => run.Find<TextEdit>("roomNameTextEdit").Text = "Board Room");
 				run.Post(run.Find<SimpleButton>("deployButton").PerformClick);
 				Assert.Equal("All devices must have a serial number.", run.Answer());
+				// Picking the leading empty entry clears the row again.
+				run.Pick(1, "04220011");
+				run.Pick(2, "04220012");
+				run.Pick(1, "");
+				Assert.Equal(" ", run.Ui(() => $"{run.Rows[1].HostName} {run.Rows[1].FirmwareVersion}"));
+				run.Post(run.Find<SimpleButton>("deployButton").PerformClick);
+				Assert.Equal("All devices must have a serial number.", run.Answer());
 				Assert.False(File.Exists(Path.Combine(run.Assemblies, "Systems.txt")));
 			}
 		}
