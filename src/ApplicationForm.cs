@@ -46,9 +46,8 @@ namespace RoomTool
 		public ApplicationForm()
 		{
 			InitializeComponent();
-			// Resolved against the current working directory, unlike the EULA path, which uses the
-			// executable's directory.
-			AssemblyLocation = Path.GetFullPath(@"Assemblies\");
+			// Resolved against the executable's directory, like the EULA path.
+			AssemblyLocation = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Assemblies\"));
 			Settings = new Settings(AssemblyLocation + @"Settings.ini");
 			Tesira.ExeFolderLocation = AssemblyLocation;
 			Application.ThreadException += (sender, args) =>

@@ -17,8 +17,9 @@ using Xunit;
 namespace RoomTool.Tests
 {
 	/// <summary>
-	/// The program in a fresh run folder, started as Program starts it, on one UI thread that all
-	/// tests share; with the stand-in Tesira device when a test asks for it.
+	/// The program in its run folder, started as Program starts it from another working directory,
+	/// on one UI thread that all tests share; with the stand-in Tesira device when a test asks for
+	/// it. Its Assemblies folder is put back as it was when the test ends.
 	/// </summary>
 	public sealed class Run : IDisposable
 	{
@@ -49,16 +50,15 @@ namespace RoomTool.Tests
 		public Run()
 		{
 			Folder = Path.Combine(Path.GetTempPath(), "roomtool-" + Guid.NewGuid());
-			Directory.CreateDirectory(Assemblies);
-			foreach (var file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assemblies")))
-			{
-				File.Copy(file, Path.Combine(Assemblies, Path.GetFileName(file)));
-			}
+			Copy(Assemblies, Folder);
 			Environment.CurrentDirectory = Folder;
 		}
 
+		/// <summary>
+		/// The copy of the run folder's Assemblies, and the working directory.
+		/// </summary>
 		public string Folder { get; }
-		public string Assemblies => Path.Combine(Folder, "Assemblies");
+		public string Assemblies { get; } = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assemblies");
 		public ApplicationForm Form { get; private set; }
 		public GridView GridView => Find<GridControl>("equipmentGridControl").MainView as GridView;
 		public List<GridData> Rows => (List<GridData>)Find<GridControl>("equipmentGridControl").DataSource;
@@ -219,6 +219,8 @@ namespace RoomTool.Tests
 				Form.BeginInvoke((Action)Form.Close);
 				closed.Wait(30000);
 			}
+			Directory.Delete(Assemblies, true);
+			Copy(Folder, Assemblies);
 			if (device != null)
 			{
 				device.Kill();
@@ -226,6 +228,15 @@ namespace RoomTool.Tests
 			}
 			Environment.CurrentDirectory = Path.GetTempPath();
 			Directory.Delete(Folder, true);
+		}
+
+		private static void Copy(string from, string to)
+		{
+			Directory.CreateDirectory(to);
+			foreach (var file in Directory.GetFiles(from))
+			{
+				File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+			}
 		}
 	}
 }
