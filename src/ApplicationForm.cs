@@ -93,14 +93,14 @@ namespace RoomTool
 
 		private bool ShowEula()
 		{
-			var recallResult = true;
+			var accepted = true;
 			try
 			{
 				var eulaLocation = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "eula.pdf");
 				if (!File.Exists(eulaLocation))
 				{
 					XtraMessageBox.Show(this, "EULA was not found! Please reacquire package and try again.");
-					recallResult = false;
+					accepted = false;
 				}
 				else
 				{
@@ -111,7 +111,7 @@ namespace RoomTool
 						eulaForm.ContentsFileName = eulaLocation;
 						if (eulaForm.ShowDialog(this) == DialogResult.Cancel)
 						{
-							recallResult = false;
+							accepted = false;
 						}
 						else
 						{
@@ -126,7 +126,7 @@ namespace RoomTool
 				// Do nothing
 			}
 
-			return recallResult;
+			return accepted;
 		}
 
 		private void LoadPackage()
@@ -238,7 +238,7 @@ namespace RoomTool
 			var gettingJson = false;
 			var jsonFinished = false;
 			List<string> deviceJsonList = new List<string>();
-			const string ipAddressPattern = @"(\d+\.\d+\.\d+\.\d+)"; // Declare the regular expression pattern
+			const string versionPattern = @"(\d+\.\d+\.\d+\.\d+)"; // Declare the regular expression pattern
 
 			while (!jsonFinished)
 			{
@@ -259,7 +259,7 @@ namespace RoomTool
 					{
 						// The pattern matches four dot-separated number groups. Here it pulls the
 						// version from the start-of-run line.
-						var match = Regex.Match(parts[3], ipAddressPattern);
+						var match = Regex.Match(parts[3], versionPattern);
 						if (match.Success)
 						{
 							labelTesiraVersion.Text = $"Tesira Version {match.Value}";
@@ -445,9 +445,9 @@ namespace RoomTool
 			File.WriteAllText(Path.Combine(AssemblyLocation, "DeployLog.txt"), resultString);
 
 			// Fill out the setup page and hop to it
-			const string tesiraSuccesss = "1 of 1 systems were configured successfully.";
+			const string tesiraSuccess = "1 of 1 systems were configured successfully.";
 			// Success is recognised only by this exact text in the deploy output.
-			if (resultString.Contains(tesiraSuccesss))
+			if (resultString.Contains(tesiraSuccess))
 			{
 				var server = Devices.FirstOrDefault(device => device.IP == serverIpAddress);
 				if (server != null)
@@ -677,11 +677,11 @@ namespace RoomTool
 				// Single throws unless exactly one discovered device has the server IP. The catch
 				// below turns that into Configured = false.
 				var serverSerialNumber = Devices.Where(device => device.IP == serverIpAddress).Select(dev => dev.SerialNumber).Single();
-				var didTelnet = Devices.Where(device => device.IP == serverIpAddress).Select(dev => dev.Telnet).Single();
+				var telnetOn = Devices.Where(device => device.IP == serverIpAddress).Select(dev => dev.Telnet).Single();
 				var turningTelnetOn = false;
 				// TelnetState means this tool turned telnet on earlier. Telnet is switched on only
 				// when it is off and was not turned on by us.
-				if (!didTelnet && !TelnetState)
+				if (!telnetOn && !TelnetState)
 				{
 					var resultString = Tesira.SetTelnet(serverSerialNumber, true);
 					if (!resultString.Contains("Telnet turned on for device"))
@@ -691,7 +691,7 @@ namespace RoomTool
 					turningTelnetOn = true;
 				}
 
-				// Try the Telnet ProSesssion connection.
+				// Try the Text Protocol session over telnet.
 				var initialized = false;
 				Task.Run(() =>
 				{
