@@ -327,7 +327,7 @@ namespace RoomTool
 				serials = serials.Where((filt) => { return !Data.Any((eqt) => {return eqt.SerialNumber == filt && eqt.SerialNumber != currentSerial; });}).ToList();
 				// The leading empty entry lets the user clear a row.
 				serials.Insert(0, string.Empty);
-				edit.Properties.Items.AddRange(serials.ToList());
+				edit.Properties.Items.AddRange(serials);
 			}
 
 			if (shouldShowPopup)
@@ -845,9 +845,7 @@ namespace RoomTool
 			// spaces. For example, "... [false false true]" gives false, false, true.
 			var start = stateString.IndexOf('[') + 1;
 			var end = stateString.IndexOf(']');
-			var result = stateString.Substring(start, end - start).Split(' ').Select(Convert.ToBoolean).ToList();
-
-			return result;
+			return stateString.Substring(start, end - start).Split(' ').Select(Convert.ToBoolean).ToList();
 		}
 
 		protected override void OnFormClosing(FormClosingEventArgs e)
